@@ -1,0 +1,29 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ilkscene : MonoBehaviour
+{
+	public Texture beyaztexture;
+	public Texture loading;
+
+	public void Start()
+	{
+	}
+	
+	public void Update ()
+	{
+	}
+
+	
+
+	public void OnGUI()
+	{
+		// Both sides use the screen width, so the background fills the screen height only when the
+		// screen is taller than it is wide.
+		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.width),beyaztexture,ScaleMode.StretchToFill,true);
+		// The loading image is centred, one third of the width wide, with a 9:1 width-to-height
+		// ratio.
+		GUI.DrawTexture(new Rect(Screen.width/3,Screen.height/2-Screen.width/18,Screen.width/3,Screen.width/9),loading,ScaleMode.StretchToFill,true,10f);
+	}
+
+}
