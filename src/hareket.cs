@@ -469,6 +469,7 @@ public class hareket : MonoBehaviour
 			GUI.Label (new Rect (Screen.width - Screen.height / 120*19, Screen.height / 30, Screen.height / 8, Screen.height / 8), pauseicon);
 			GUI.Label (new Rect (Screen.height / 120 * 4, Screen.height / 120 * 4, Screen.height / 8, Screen.height / 8), solasinyal);
 			GUI.Label (new Rect (Screen.height / 120 * 23, Screen.height / 120 * 4, Screen.height / 8, Screen.height / 8), sagasinyal);
+			GUI.Label (new Rect (Screen.height / 120 * 4, Screen.height / 120 * 33, Screen.height / 8, Screen.height / 8), far);
 			GUI.Label (new Rect (Screen.height / 120 * 23, Screen.height / 120 * 33, Screen.height / 8, Screen.height / 8), korna );
 			GUI.Label (new Rect (Screen.width- Screen.height / 60 * 17 , Screen.height / 60 * 40, Screen.height / 4, Screen.height / 4), yukariok );
 			GUI.Label (new Rect (Screen.width- Screen.height / 60 * 34 , Screen.height / 60 * 40, Screen.height / 4, Screen.height / 4), asagiok );
@@ -630,10 +631,7 @@ public class hareket : MonoBehaviour
 					if (touch.phase == TouchPhase.Moved) {
 						if (kamerailkdokunmami == true) {
 							if (touch.position.x <= 0 || touch.position.y >= Screen.height * 7 / 12 || touch.position.x >= Screen.height / 2 || touch.position.y <= Screen.height / 12)	{
-								// These two conditions can never both hold. Width*34/42 is greater
-								// than width*27/42, so no x can be above the first and below the
-								// second. The first branch is therefore never taken.
-								if (touch.position.x > Screen.width * 34 / 42 && touch.position.x < Screen.width * 27 / 42 && touch.position.y < Screen.height / 4) {
+								if (touch.position.x > Screen.width * 27 / 42 && touch.position.x < Screen.width * 34 / 42 && touch.position.y < Screen.height / 4) {
 								
 								} else if (touch.position.x > Screen.width * 6 / 7 && touch.position.x < Screen.width && touch.position.y < Screen.height / 4) {
 								

@@ -8,6 +8,7 @@ public class ilkscene : MonoBehaviour
 
 	public void Start()
 	{
+		Application.LoadLevel("Menu");
 	}
 	
 	public void Update ()

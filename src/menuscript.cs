@@ -398,9 +398,7 @@ public class menuscript : MonoBehaviour {
 				menugecis=6;
 			}
 			
-			// The height of this button is genislik/122. It differs from the drawn texture's
-			// genislik/12.
-			if(GUI.Button(new Rect((genislik/3),(yukseklik/12)*6,genislik/3,genislik/122),"")){
+			if(GUI.Button(new Rect((genislik/3),(yukseklik/12)*6,genislik/3,genislik/12),"")){
 				menugecis=7;
 			}
 		
