@@ -63,7 +63,7 @@ public static class Host
 		return true;
 	}
 
-	public static GameObject Named(string name)
+	static GameObject Named(string name)
 	{
 		if (!named.TryGetValue(name, out GameObject found))
 			named[name] = found = new GameObject(name);
