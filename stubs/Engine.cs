@@ -147,11 +147,7 @@ namespace UnityEngine
 			return Pressed(position);
 		}
 
-		public static bool Button(Rect position, Texture image)
-		{
-			Draw("button", image?.name, position);
-			return Pressed(position);
-		}
+		public static bool Button(Rect position, Texture image) => Button(position, image?.name);
 
 		public static void Box(Rect position, string text) => Draw("box", text, position);
 
