@@ -105,7 +105,7 @@ public static class Host
 
 	static void Touch(TouchPhase phase, string[] words)
 	{
-		Engine.Touch(phase, Number(words[1]), Number(words[2]));
+		Engine.Touch(phase, Number(words[1]), Number(words[2]), words.Length > 3 ? int.Parse(words[3]) : 0);
 		Frame();
 	}
 

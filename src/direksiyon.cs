@@ -35,6 +35,7 @@ public class direksiyon : MonoBehaviour
 
 
 	bool direksiyondami = false;
+	int direksiyonparmak = 0;
 	double direksiyonaci = 0;
 
 	double deger = 0;
@@ -110,7 +111,7 @@ public class direksiyon : MonoBehaviour
 					// A new touch starts a camera drag only outside the wheel square and the three
 					// screen-edge zones tested here.
 					if(!(dokunma.position.x>Screen.width*6/7 && dokunma.position.x<Screen.width && dokunma.position.y>Screen.height/2 && dokunma.position.y<Screen.height*3/4) &&
-					   !(dokunma.position.x>0 && dokunma.position.y<Screen.height/2 && dokunma.position.x<Screen.height/2 && dokunma.position.y>0) &&
+					   !(dokunma.position.x>0 && dokunma.position.y<Screen.height*7/12 && dokunma.position.x<Screen.height/2 && dokunma.position.y>0) &&
 					   !(dokunma.position.x>Screen.width*27/42 && dokunma.position.x<Screen.width*34/42 && dokunma.position.y<Screen.height/4) &&
 					   !(dokunma.position.x>Screen.width*6/7 && dokunma.position.x<Screen.width && dokunma.position.y<Screen.height/4))
 					{
@@ -141,6 +142,7 @@ public class direksiyon : MonoBehaviour
 						ilkdokunmax=dokunma.position.x;
 						ilkdokunmay=dokunma.position.y;
 						direksiyondami=true;
+						direksiyonparmak=dokunma.fingerId;
 
 						
 						deger=direksiyonaci;
@@ -360,10 +362,10 @@ public class direksiyon : MonoBehaviour
 						
 						
 					}
-					else
+					else if(dokunma.fingerId==direksiyonparmak)
 					{
-						// Leaving the wheel clears every quarter flag, so coming back starts from
-						// a fresh anchor.
+						// The wheel's own finger leaving the wheel clears every quarter flag, so
+						// coming back starts from a fresh anchor; other fingers leave them alone.
 						ilkkeza=false;
 						ilkkezb=false;
 						ilkkezc=false;
@@ -379,9 +381,8 @@ public class direksiyon : MonoBehaviour
 				//dokunma hareketi bittiğinde olan kodlar
 				if(dokunma.phase==TouchPhase.Ended)
 				{
-					// A release counts only inside the wheel square. A finger lifted outside it
-					// leaves the wheel held, so it does not spring back to centre.
-					if(dokunma.position.x>0 && dokunma.position.y<Screen.height/2+Screen.height/12 && dokunma.position.x<Screen.height/2 && dokunma.position.y>Screen.height/12)
+					// The wheel is let go when the finger that took it is lifted, wherever that is.
+					if(dokunma.fingerId==direksiyonparmak)
 					{
 						direksiyondami=false;
 					}

@@ -92,6 +92,7 @@ public class hareket : MonoBehaviour
 	int bikerebitis2;
 
 	bool direksiyondami;
+	int direksiyonparmak;
 
 	double direksiyonaci;
 
@@ -168,10 +169,8 @@ public class hareket : MonoBehaviour
 						// operations or hit areas shift.
 						if (touch.position.x > Screen.width - Screen.height / 60 * 17) {
 							if (touch.position.x < Screen.width - Screen.height / 30) {
-								// The Began pedal band runs from height/60*5 to height/60*20, but
-								// the Moved and Ended checks below use height/30 to height/60*17.
-								// A touch that starts high on the pedal and lifts outside the
-								// smaller band never reaches the release branch.
+								// The pedal bands, here and in the Moved and Ended checks below, run
+								// from height/60*5 to height/60*20, where the pedals are drawn.
 								if (touch.position.y > Screen.height / 60 * 5) {
 									if (touch.position.y < Screen.height / 60 * 20) {
 										script.gaz (true);
@@ -199,6 +198,7 @@ public class hareket : MonoBehaviour
 								if (touch.position.y > Screen.height - Screen.height / 120 * 19) {
 									if (touch.position.y < Screen.height - Screen.height / 30) {
 										pausemi = true;
+										Time.timeScale = 0;
 									}
 								}
 							}
@@ -310,8 +310,8 @@ public class hareket : MonoBehaviour
 					if (touch.phase == TouchPhase.Moved) {
 						if (touch.position.x > Screen.width - Screen.height / 60 * 17) {
 							if (touch.position.x < Screen.width - Screen.height / 30) {
-								if (touch.position.y > Screen.height / 30) {
-									if (touch.position.y < Screen.height / 60 * 17) {
+								if (touch.position.y > Screen.height / 60 * 5) {
+									if (touch.position.y < Screen.height / 60 * 20) {
 										script.gaz (true);
 										sayi = 111;
 										script.fren (false);
@@ -322,8 +322,8 @@ public class hareket : MonoBehaviour
 						}
 						if (touch.position.x > Screen.width - Screen.height / 60 * 34) {
 							if (touch.position.x < Screen.width - Screen.height / 60 * 19) {
-								if (touch.position.y > Screen.height / 30) {
-									if (touch.position.y < Screen.height / 60 * 17) {
+								if (touch.position.y > Screen.height / 60 * 5) {
+									if (touch.position.y < Screen.height / 60 * 20) {
 										script.gaz (false);
 										sayi = 222;
 										script.fren (true);
@@ -338,8 +338,8 @@ public class hareket : MonoBehaviour
 					if (touch.phase == TouchPhase.Ended) {
 						if (touch.position.x > Screen.width - Screen.height / 60 * 17) {
 							if (touch.position.x < Screen.width - Screen.height / 30) {
-								if (touch.position.y > Screen.height / 30) {
-									if (touch.position.y < Screen.height / 60 * 17) {
+								if (touch.position.y > Screen.height / 60 * 5) {
+									if (touch.position.y < Screen.height / 60 * 20) {
 										script.gaz (false);
 										sayi = 0;
 										motorsesi.audio.active = false;
@@ -351,8 +351,8 @@ public class hareket : MonoBehaviour
 							// Releasing the brake area also calls gaz(false), so lifting a finger
 							// off the brake cuts the throttle even if the gas pedal is still held.
 							if (touch.position.x < Screen.width - Screen.height / 60 * 19) {
-								if (touch.position.y > Screen.height / 30) {
-									if (touch.position.y < Screen.height / 60 * 17) {
+								if (touch.position.y > Screen.height / 60 * 5) {
+									if (touch.position.y < Screen.height / 60 * 20) {
 										script.gaz (false);
 										script.fren (false);
 										solstop.renderer.enabled = false;
@@ -624,6 +624,7 @@ public class hareket : MonoBehaviour
 								ilkdokunmax = touch.position.x;
 								ilkdokunmay = touch.position.y;
 								direksiyondami = true;
+								direksiyonparmak = touch.fingerId;
 								deger = direksiyonaci;
 							}
 						}
@@ -679,10 +680,12 @@ public class hareket : MonoBehaviour
 								if (touch.position.x <= Screen.height/4 || touch.position.y >= (Screen.height / 2 + Screen.height / 12) || touch.position.x >= Screen.height / 2 || touch.position.y <= Screen.height / 4 + Screen.height / 12) {
 									if (touch.position.x <= 0 || touch.position.y >= (Screen.height / 4 + Screen.height / 12) || touch.position.x >= Screen.height / 4 || touch.position.y <= Screen.height / 12) {
 										if (touch.position.x <= Screen.height/4 || touch.position.y >= (Screen.height / 4 + Screen.height / 12) || touch.position.x >= Screen.height / 2 || touch.position.y <= Screen.height / 12) {
-											ilkkeza = false;
-											ilkkezb = false;
-											ilkkezc = false; 
-											ilkkezd = false;
+											if (touch.fingerId == direksiyonparmak) {
+												ilkkeza = false;
+												ilkkezb = false;
+												ilkkezc = false; 
+												ilkkezd = false;
+											}
 										} else {
 											// When the finger enters a new quadrant, the start
 											// point and base angle deger are re-captured from the
@@ -771,9 +774,7 @@ public class hareket : MonoBehaviour
 					}
 					if (touch.phase == TouchPhase.Ended) {
 						if (controlsayi == 0) {
-							if (touch.position.x <= 0 || touch.position.y >= (Screen.height / 2 + Screen.height / 12) || touch.position.x >= Screen.height / 2 || touch.position.y <= Screen.height / 12) {
-						
-							} else {
+							if (touch.fingerId == direksiyonparmak) {
 								direksiyondami = false;
 							}
 						}

@@ -78,6 +78,7 @@ public class uzunyolscript : MonoBehaviour
     public GameObject kamerakuresi3;
     private int bikerebitis2;
     private bool direksiyondami;
+    private int direksiyonparmak;
     private double direksiyonaci;
     private double deger;
     private double ilkdokunmax;
@@ -152,8 +153,8 @@ public class uzunyolscript : MonoBehaviour
                         // Button regions use touch coordinates, with the origin at the
                         // bottom-left. OnGUI draws in GUI coordinates, with the origin at the
                         // top-left. Integer division by 60 or 120 truncates first, so on small
-                        // heights the edges shift by a few pixels. The gas pad starts lower (5/60
-                        // height) than the Moved and Ended strips (1/30 height).
+                        // heights the edges shift by a few pixels. The pads run from 5/60 to 20/60
+                        // height here and in the Moved and Ended checks, where they are drawn.
                         if (t.position.x > Screen.width - ((Screen.height / 60) * 17)
                             && t.position.x < Screen.width - (Screen.height / 30)
                             && t.position.y > ((Screen.height / 60) * 5)
@@ -178,6 +179,7 @@ public class uzunyolscript : MonoBehaviour
                             && t.position.y < Screen.height - ((Screen.height / 30)))
                         {
                             pausemi = true;
+                            Time.timeScale = 0;
                         } else if (t.position.x > (Screen.height / 120) * 4
                             && t.position.x < (Screen.height / 120) * 19
                             && t.position.y > Screen.height - (((Screen.height / 120) * 48))
@@ -285,8 +287,8 @@ public class uzunyolscript : MonoBehaviour
                         // brake. The brake branch below does the reverse.
                         if (t.position.x > Screen.width - ((Screen.height / 60) * 17)
                             && t.position.x < Screen.width - (Screen.height / 30)
-                            && t.position.y > (Screen.height / 30)
-                            && t.position.y < ((Screen.height / 60) * 17))
+                            && t.position.y > ((Screen.height / 60) * 5)
+                            && t.position.y < ((Screen.height / 60) * 20))
                         {
                             script.gaz(true);
                             sayi = 111;
@@ -294,8 +296,8 @@ public class uzunyolscript : MonoBehaviour
                             motorsesi.audio.active = true;
                         } else if (t.position.x > Screen.width - ((Screen.height / 60) * 34)
                             && t.position.x < Screen.width - ((Screen.height / 60) * 19)
-                            && t.position.y > (Screen.height / 30)
-                            && t.position.y < ((Screen.height / 60) * 17))
+                            && t.position.y > ((Screen.height / 60) * 5)
+                            && t.position.y < ((Screen.height / 60) * 20))
                         {
                             script.gaz(false);
                             sayi = 222;
@@ -310,8 +312,8 @@ public class uzunyolscript : MonoBehaviour
                         // leaves the pedal held.
                         if (t.position.x > Screen.width - ((Screen.height / 60) * 17))
                             if (t.position.x < Screen.width - (Screen.height / 30))
-                                if (t.position.y > (Screen.height / 30))
-                                    if (t.position.y < ((Screen.height / 60) * 17))
+                                if (t.position.y > ((Screen.height / 60) * 5))
+                                    if (t.position.y < ((Screen.height / 60) * 20))
                                     {
                                         script.gaz(false);
                                         sayi = 0;
@@ -320,8 +322,8 @@ public class uzunyolscript : MonoBehaviour
                                     }
                         if (t.position.x > Screen.width - ((Screen.height / 60) * 34))
                             if (t.position.x < Screen.width - ((Screen.height / 60) * 19))
-                                if (t.position.y > (Screen.height / 30))
-                                    if (t.position.y < ((Screen.height / 60) * 17))
+                                if (t.position.y > ((Screen.height / 60) * 5))
+                                    if (t.position.y < ((Screen.height / 60) * 20))
                                     {
                                         script.gaz(false);
                                         script.fren(false);
@@ -407,9 +409,8 @@ public class uzunyolscript : MonoBehaviour
                         GUI.Box(new Rect(0, 0, width, height), string.Empty);
                         if (GUI.Button(new Rect(width / 3, (height / 10) + 50, width / 3, height / 10), "RESTART"))
                         {
-                            // timeScale is restored before every scene load or resume. This
-                            // applies even though only Start sets it here, so a pause elsewhere
-                            // does not carry into the next scene.
+                            // timeScale is restored before every scene load or resume, so the
+                            // pause, which sets it to 0, does not carry into the next scene.
                             Time.timeScale = 1;
                             Application.LoadLevel(Application.loadedLevelName.ToString());
                         }
@@ -593,7 +594,7 @@ public class uzunyolscript : MonoBehaviour
                         // region: the gas and brake strips, the wheel square, and the lower
                         // right-side zones. Each clause is the negation of one rectangle.
                         if ((t.position.x <= (Screen.width * 6) / 7 || t.position.x >= Screen.width || t.position.y <= Screen.height / 2 || t.position.y >= (Screen.height * 3) / 4)
-                            && (t.position.x <= 0 || t.position.y >= Screen.height / 2 || t.position.x >= Screen.height / 2 || t.position.y <= 0)
+                            && (t.position.x <= 0 || t.position.y >= (Screen.height * 7) / 12 || t.position.x >= Screen.height / 2 || t.position.y <= 0)
                             && (t.position.x >= (Screen.width * 34) / 42 || t.position.x <= (Screen.width * 27) / 42 || t.position.y >= Screen.height / 4)
                             && (t.position.x <= (Screen.width * 6) / 7 || t.position.x >= Screen.width || t.position.y >= Screen.height / 4))
                         {
@@ -619,6 +620,7 @@ public class uzunyolscript : MonoBehaviour
                                         ilkdokunmax = t.position.x;
                                         ilkdokunmay = t.position.y;
                                         direksiyondami = true;
+                                        direksiyonparmak = t.fingerId;
                                         deger = direksiyonaci;
                                     }
                     }
@@ -794,10 +796,10 @@ public class uzunyolscript : MonoBehaviour
                                     direksiyonaci = -360;
                                 }
                             }
-                        } else
+                        } else if (t.fingerId == direksiyonparmak)
                         {
-                            // A drag outside all four quadrants clears every flag. Coming back in
-                            // then re-bases from wherever the finger is.
+                            // The wheel's own finger dragged outside all four quadrants clears every
+                            // flag. Coming back in then re-bases from wherever the finger is.
                             ilkkeza = false;
                             ilkkezb = false;
                             ilkkezc = false;
@@ -806,13 +808,12 @@ public class uzunyolscript : MonoBehaviour
                     }
                     if (t.phase == TouchPhase.Ended)
                     {
-                        if (t.position.x > 0)
-                            if (t.position.y < ((Screen.height / 2) + (Screen.height / 12)))
-                                if (t.position.x < Screen.height / 2)
-                                    if (t.position.y > Screen.height / 12)
-                                    {
-                                        direksiyondami = false;
-                                    }
+                        // The wheel is let go when the finger that took it is lifted, wherever
+                        // that is.
+                        if (t.fingerId == direksiyonparmak)
+                        {
+                            direksiyondami = false;
+                        }
                     }
                 }
             }

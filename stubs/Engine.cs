@@ -44,11 +44,12 @@ namespace UnityEngine
 			Application.loadedLevelName = name;
 		}
 
-		/// <summary>One finger at (x, y) in GUI pixels, origin top-left, for the next frame. Scripts get it
-		/// with y flipped; a lifted finger presses the first GUI button of the frame under it.</summary>
-		public static void Touch(TouchPhase phase, float x, float y)
+		/// <summary>One finger (its number, as the device keeps it from down to up) at (x, y) in GUI pixels, origin
+		/// top-left, for the next frame. Scripts get it with y flipped; a lifted finger presses the first GUI
+		/// button of the frame under it.</summary>
+		public static void Touch(TouchPhase phase, float x, float y, int finger)
 		{
-			Input.touches = new[] { new Touch { phase = phase, position = new Vector2(x, Screen.height - y) } };
+			Input.touches = new[] { new Touch { phase = phase, position = new Vector2(x, Screen.height - y), fingerId = finger } };
 			if (phase == TouchPhase.Ended)
 				GUI.press = new Vector2(x, y);
 		}

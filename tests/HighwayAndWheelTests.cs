@@ -21,10 +21,13 @@ public class HighwayAndWheelTests
 		Assert.Equal(300, Play.Thing("kamyonfar").light.range);
 		Assert.Contains("[device] kornaobject plays its sound", Play.Printed);
 		Assert.True(Play.Lit("solonsinyal") && Play.Thing("diskamera").camera.enabled);
-		Play.Do("down 60 420", "move 60 400", "move 120 340");
-		Assert.Equal(60, Play.Rotation("direksiyon"));
-		Play.Do("up 120 340", "tap 1210 70");
+		Play.Do("tap 1160 500");
+		Assert.Equal(0, Play.Wheel.motorTorque);
+		Assert.False(Play.Thing("motorsesi").audio.active);
+		Play.SteerBesideAnotherFinger("direksiyon");
+		Play.Do("tap 1210 70");
 		Assert.Equal(new[] { "RESTART", "RESUME", "MENU" }, Play.Buttons);
+		Assert.Equal(0, Time.timeScale);
 		Play.Do("tap 640 300", "park1 in", "park2 in", "wait 0.04");
 		Assert.True(Host.car.rigidbody.isKinematic);
 		Assert.Equal(12, PlayerPrefs.GetInt("kacacik"));

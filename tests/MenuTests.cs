@@ -12,7 +12,7 @@ public class MenuTests
 	public void LoadingScreenDrawsThenOpensTheMenu()
 	{
 		Play.Scene("Loading");
-		Assert.Equal("texture beyaztexture (0, 0, 1280, 1280)", GUI.draws[0].ToString());
+		Assert.Equal("texture beyaztexture (0, 0, 1280, 720)", GUI.draws[0].ToString());
 		Assert.Equal("texture loading (426, 289, 426, 142)", GUI.draws[1].ToString());
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Host.Frame();

@@ -22,6 +22,7 @@ static class Play
 			PreviewLabs.PlayerPrefs.SetInt(key, value);
 		Console.SetOut(output = new StringWriter());
 		Input.acceleration = Vector3.zero;
+		Time.timeScale = 1;
 		Host.LoadScene(name);
 		Host.Frame();
 	}
@@ -70,6 +71,17 @@ static class Play
 		Assert.Equal(356, Rotation(texture));
 		Do("wait 4");
 		Assert.InRange(Rotation(texture), -3, 3);
+		SteerBesideAnotherFinger(texture);
+	}
+
+	/// <summary>Finger 1 turns the wheel while finger 0 drags elsewhere, which leaves the wheel's anchor
+	/// alone; finger 1 slides off the wheel and lifts there, which lets the wheel spring back.</summary>
+	public static void SteerBesideAnotherFinger(string texture)
+	{
+		Do("down 60 420 1", "move 60 400 1", "down 640 300", "move 700 300", "move 120 340 1");
+		Assert.Equal(60, Rotation(texture));
+		Do("move 400 340 1", "up 400 340 1", "wait 1");
+		Assert.Equal(0, Rotation(texture));
 	}
 
 	/// <summary>Runs the built example as its own process with the given scene and input lines.</summary>

@@ -40,9 +40,13 @@ public class TruckTests
 		Assert.Equal(0, Play.Wheel.brakeTorque);
 		Play.Do("up" + gas, "up" + brake);
 		Assert.False(Play.Thing("motorsesi").audio.active || Play.Lit("solstop") || Play.Lit("sagstop"));
-		// A press high on the pedal, lifted above the smaller release band, keeps the gas on.
+		// A press high on a pedal, lifted there, lets it go.
 		Play.Do("tap 1160 500");
-		Assert.Equal(400, Play.Wheel.motorTorque);
+		Assert.Equal(0, Play.Wheel.motorTorque);
+		Assert.False(Play.Thing("motorsesi").audio.active);
+		Play.Do("tap 960 500");
+		Assert.Equal(0, Play.Wheel.brakeTorque);
+		Assert.False(Play.Lit("solstop"));
 	}
 
 	[Fact]
@@ -104,8 +108,10 @@ public class TruckTests
 		Play.Scene("1");
 		Play.Do(pause);
 		Assert.True(Play.Drew("resumetexture") && !Play.Drew("pauseicon"));
+		Assert.Equal(0, Time.timeScale);
 		Play.Do("tap 640 300", "wait 0.04");
 		Assert.True(Play.Drew("pauseicon"));
+		Assert.Equal(1, Time.timeScale);
 		Play.Do("speed 5", pause, "tap 640 150", "wait 0.04");
 		Assert.Equal("1", Application.loadedLevelName);
 		Assert.Equal(0, Host.car.rigidbody.velocity.magnitude);
