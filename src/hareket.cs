@@ -383,17 +383,17 @@ public class hareket : MonoBehaviour
 	public void OnGUI ()
 	{
 		GUI.skin = guiSkin;
-		int y = Screen.width;
-		int x = Screen.height;
+		int genislik = Screen.width;
+		int yukseklik = Screen.height;
 		// The order of these branches sets precedence: loading first, then level complete, exit,
 		// crash and pause. A parked truck therefore hides the pause and exit screens.
 		if (loadingmi == true) {
-			GUI.Button (new Rect (y / 3, x / 10 + 50, y / 3, x / 10), "LOADING...");
+			GUI.Button (new Rect (genislik / 3, yukseklik / 10 + 50, genislik / 3, yukseklik / 10), "LOADING...");
 		} else if (park1tamam == true && park2tamam == true) {
 			// OnGUI runs many times per frame. bikerereklam makes reklamgoster act only once per
 			// scene load.
 			reklamgoster ();
-			GUI.Box (new Rect (0, 0, y, x), "");
+			GUI.Box (new Rect (0, 0, genislik, yukseklik), "");
 			// kacacik holds the highest unlocked level number. It is raised only when the current
 			// level equals it, so replaying an earlier level never lowers or skips the unlock.
 			// Level names must parse as integers, or int.Parse throws here and in yenibolum.
@@ -406,23 +406,23 @@ public class hareket : MonoBehaviour
 				PlayerPrefs.SetInt ("kacacik", int.Parse (Application.loadedLevelName.ToString ()) + 1);
 				PlayerPrefs.Flush ();
 			}
-			GUI.DrawTexture (new Rect (y / 3, x / 10 + 50, y / 3, x / 10), nexttexture, ScaleMode.StretchToFill, true, 10f);
-			if (GUI.Button (new Rect (y / 3, x / 10 + 50, y / 3, x / 10), "")) {
+			GUI.DrawTexture (new Rect (genislik / 3, yukseklik / 10 + 50, genislik / 3, yukseklik / 10), nexttexture, ScaleMode.StretchToFill, true, 10f);
+			if (GUI.Button (new Rect (genislik / 3, yukseklik / 10 + 50, genislik / 3, yukseklik / 10), "")) {
 				loadingmi = true;
 				StartCoroutine (yenibolum ());
 			}
-			if( GUI.Button( new Rect( y / 3, x / 10*3 + 50, y / 3, x / 10 ), yildiz ) ) {
+			if( GUI.Button( new Rect( genislik / 3, yukseklik / 10*3 + 50, genislik / 3, yukseklik / 10 ), yildiz ) ) {
 				Application.OpenURL("market://details?id=com.example.trucksimulator");
 			}
 		
 		} else if (cikismi == true) {
-			GUI.Box (new Rect (0, 0, y, x), "");
-			if( GUI.Button( new Rect( y / 3, x / 10 + 50, y / 3, x / 10 ), yildiz ) ) {
+			GUI.Box (new Rect (0, 0, genislik, yukseklik), "");
+			if( GUI.Button( new Rect( genislik / 3, yukseklik / 10 + 50, genislik / 3, yukseklik / 10 ), yildiz ) ) {
 				Application.OpenURL("market://details?id=com.example.trucksimulator");
 			}
 			
-			GUI.DrawTexture (new Rect (y / 3, x / 10*3 + 50, y / 3, x / 10), exittexture, ScaleMode.StretchToFill, true, 10f);
-			if (GUI.Button (new Rect (y / 3, x / 10*3 + 50, y / 3, x / 10), "")) {
+			GUI.DrawTexture (new Rect (genislik / 3, yukseklik / 10*3 + 50, genislik / 3, yukseklik / 10), exittexture, ScaleMode.StretchToFill, true, 10f);
+			if (GUI.Button (new Rect (genislik / 3, yukseklik / 10*3 + 50, genislik / 3, yukseklik / 10), "")) {
 				foreach (System.Diagnostics.ProcessThread thread in System.Diagnostics.Process.GetCurrentProcess().Threads) {
 					thread.Dispose ();
 				}
@@ -430,35 +430,35 @@ public class hareket : MonoBehaviour
 			}
 		} else if (kazami == true) {
 			reklamgoster ();
-			GUI.Box (new Rect (0, 0, y, x), "");
-			GUI.DrawTexture (new Rect (y / 3, x / 10 + 50, y / 3, x / 10), restarttexture, ScaleMode.StretchToFill, true, 10f);
-			if (GUI.Button (new Rect (y / 3, x / 10 + 50, y / 3, x / 10), "")) {
+			GUI.Box (new Rect (0, 0, genislik, yukseklik), "");
+			GUI.DrawTexture (new Rect (genislik / 3, yukseklik / 10 + 50, genislik / 3, yukseklik / 10), restarttexture, ScaleMode.StretchToFill, true, 10f);
+			if (GUI.Button (new Rect (genislik / 3, yukseklik / 10 + 50, genislik / 3, yukseklik / 10), "")) {
 				// timeScale is reset before loading because it persists across scene loads. Start
 				// also sets it to 1.
 				Time.timeScale = 1;
 				Application.LoadLevel (Application.loadedLevelName.ToString ());
 			}
-			GUI.DrawTexture (new Rect (y / 3, x / 10 * 3 + 50, y / 3, x / 10), menutexture, ScaleMode.StretchToFill, true, 10f);
-			if (GUI.Button (new Rect (y / 3, x / 10 * 3 + 50, y / 3, x / 10), "")) {
+			GUI.DrawTexture (new Rect (genislik / 3, yukseklik / 10 * 3 + 50, genislik / 3, yukseklik / 10), menutexture, ScaleMode.StretchToFill, true, 10f);
+			if (GUI.Button (new Rect (genislik / 3, yukseklik / 10 * 3 + 50, genislik / 3, yukseklik / 10), "")) {
 				Time.timeScale = 1;
 				Application.LoadLevel ("Menu");
 			}
 		
 		} else if (pausemi == true) {
 			reklamgoster ();
-			GUI.Box (new Rect (0, 0, y, x), "");
-			GUI.DrawTexture (new Rect (y / 3, x / 10 + 50, y / 3, x / 10), restarttexture, ScaleMode.StretchToFill, true, 10f);
-			if (GUI.Button (new Rect (y / 3, x / 10 + 50, y / 3, x / 10), "")) {
+			GUI.Box (new Rect (0, 0, genislik, yukseklik), "");
+			GUI.DrawTexture (new Rect (genislik / 3, yukseklik / 10 + 50, genislik / 3, yukseklik / 10), restarttexture, ScaleMode.StretchToFill, true, 10f);
+			if (GUI.Button (new Rect (genislik / 3, yukseklik / 10 + 50, genislik / 3, yukseklik / 10), "")) {
 				Time.timeScale = 1;
 				Application.LoadLevel (Application.loadedLevelName.ToString ());
 			}
-			GUI.DrawTexture (new Rect (y / 3, x / 10 * 3 + 50, y / 3, x / 10), resumetexture, ScaleMode.StretchToFill, true, 10f);
-			if (GUI.Button (new Rect (y / 3, x / 10 * 3 + 50, y / 3, x / 10), "")) {
+			GUI.DrawTexture (new Rect (genislik / 3, yukseklik / 10 * 3 + 50, genislik / 3, yukseklik / 10), resumetexture, ScaleMode.StretchToFill, true, 10f);
+			if (GUI.Button (new Rect (genislik / 3, yukseklik / 10 * 3 + 50, genislik / 3, yukseklik / 10), "")) {
 				pausemi = false;
 				Time.timeScale = 1;
 			}
-			GUI.DrawTexture (new Rect (y / 3, x / 10 * 5 + 50, y / 3, x / 10), menutexture, ScaleMode.StretchToFill, true, 10f);
-			if (GUI.Button (new Rect (y / 3, x / 10 * 5 + 50, y / 3, x / 10), "")) {
+			GUI.DrawTexture (new Rect (genislik / 3, yukseklik / 10 * 5 + 50, genislik / 3, yukseklik / 10), menutexture, ScaleMode.StretchToFill, true, 10f);
+			if (GUI.Button (new Rect (genislik / 3, yukseklik / 10 * 5 + 50, genislik / 3, yukseklik / 10), "")) {
 				Time.timeScale = 1;
 				Application.LoadLevel ("Menu");
 			}
