@@ -168,10 +168,10 @@ public class direksiyon : MonoBehaviour
 					   !(dokunma.position.x>Screen.width*27/42 && dokunma.position.x<Screen.width*34/42 && dokunma.position.y<Screen.height/4) &&
 					   !(dokunma.position.x>Screen.width*6/7 && dokunma.position.x<Screen.width && dokunma.position.y<Screen.height/4))
 					{
-						double asildeger=kamerailkx+(dokunma.position.x-kamerailkdokunmax)/Screen.width*400;
-						Vector3 meslek = kamerakuresi.transform.localEulerAngles;
-						meslek.y=(float)asildeger;
-						kamerakuresi.transform.localEulerAngles=meslek;
+						double kamerakx=kamerailkx+(dokunma.position.x-kamerailkdokunmax)/Screen.width*400;
+						Vector3 angl = kamerakuresi.transform.localEulerAngles;
+						angl.y=(float)kamerakx;
+						kamerakuresi.transform.localEulerAngles=angl;
 						double yukseklik=kamerailky-(dokunma.position.y-kamerailkdokunmay)/Screen.height*400;
 						// Pitch is kept between 10 and 70 degrees.
 						if(yukseklik<10)
@@ -184,10 +184,10 @@ public class direksiyon : MonoBehaviour
 							
 						}
 
-						Quaternion augt;
-						augt= sphere.transform.rotation;
-						augt.eulerAngles = new Vector3((int)yukseklik,sphere.transform.rotation.eulerAngles.y,sphere.transform.rotation.eulerAngles.z);
-						sphere.transform.rotation= augt;
+						Quaternion donus;
+						donus= sphere.transform.rotation;
+						donus.eulerAngles = new Vector3((int)yukseklik,sphere.transform.rotation.eulerAngles.y,sphere.transform.rotation.eulerAngles.z);
+						sphere.transform.rotation= donus;
 						
 						
 					}

@@ -27,7 +27,7 @@ public class hareket : MonoBehaviour
 	public TextMesh hizsayi;
 	public GUISkin guiSkin;
 	int hangikamera = 1;
-	double sayi;
+	double basilanpedal;
 
 	public GameObject frenobject;
 	public GameObject solstop;
@@ -174,7 +174,7 @@ public class hareket : MonoBehaviour
 								if (touch.position.y > Screen.height / 60 * 5) {
 									if (touch.position.y < Screen.height / 60 * 20) {
 										script.gaz (true);
-										sayi = 111;
+										basilanpedal = 111;
 										motorsesi.audio.active = true;
 									}
 								}
@@ -187,7 +187,7 @@ public class hareket : MonoBehaviour
 										script.fren (true);
 										solstop.renderer.enabled = true;
 										sagstop.renderer.enabled = true;
-										sayi = 222;
+										basilanpedal = 222;
 										frenobject.audio.Play ();
 									}
 								}
@@ -313,7 +313,7 @@ public class hareket : MonoBehaviour
 								if (touch.position.y > Screen.height / 60 * 5) {
 									if (touch.position.y < Screen.height / 60 * 20) {
 										script.gaz (true);
-										sayi = 111;
+										basilanpedal = 111;
 										script.fren (false);
 										motorsesi.audio.active = true;
 									}
@@ -325,7 +325,7 @@ public class hareket : MonoBehaviour
 								if (touch.position.y > Screen.height / 60 * 5) {
 									if (touch.position.y < Screen.height / 60 * 20) {
 										script.gaz (false);
-										sayi = 222;
+										basilanpedal = 222;
 										script.fren (true);
 									}
 								}
@@ -341,7 +341,7 @@ public class hareket : MonoBehaviour
 								if (touch.position.y > Screen.height / 60 * 5) {
 									if (touch.position.y < Screen.height / 60 * 20) {
 										script.gaz (false);
-										sayi = 0;
+										basilanpedal = 0;
 										motorsesi.audio.active = false;
 									}
 								}
@@ -357,7 +357,7 @@ public class hareket : MonoBehaviour
 										script.fren (false);
 										solstop.renderer.enabled = false;
 										sagstop.renderer.enabled = false; 
-										sayi = 0;
+										basilanpedal = 0;
 									}
 								}
 							}

@@ -19,7 +19,7 @@ public class uzunyolscript : MonoBehaviour
     public TextMesh hizsayi;
     public GUISkin guiSkin;
     private int hangikamera = 1;
-    private double sayi;
+    private double basilanpedal;
     public GameObject frenobject;
     public GameObject solstop;
     public GameObject sagstop;
@@ -161,7 +161,7 @@ public class uzunyolscript : MonoBehaviour
                             && t.position.y < (Screen.height / 60) * 20)
                         {
                             script.gaz(true);
-                            sayi = 111;
+                            basilanpedal = 111;
                             motorsesi.audio.active = true;
                         } else if (t.position.x > Screen.width - ((Screen.height / 60) * 34)
                             && t.position.x < Screen.width - ((Screen.height / 60) * 19)
@@ -171,7 +171,7 @@ public class uzunyolscript : MonoBehaviour
                             script.fren(true);
                             solstop.renderer.enabled = true;
                             sagstop.renderer.enabled = true;
-                            sayi = 222;
+                            basilanpedal = 222;
                             frenobject.audio.Play();
                         } else if (t.position.x > Screen.width - ((Screen.height / 120) * 19)
                             && t.position.x < Screen.width - (Screen.height / 30)
@@ -291,7 +291,7 @@ public class uzunyolscript : MonoBehaviour
                             && t.position.y < ((Screen.height / 60) * 20))
                         {
                             script.gaz(true);
-                            sayi = 111;
+                            basilanpedal = 111;
                             script.fren(false);
                             motorsesi.audio.active = true;
                         } else if (t.position.x > Screen.width - ((Screen.height / 60) * 34)
@@ -300,7 +300,7 @@ public class uzunyolscript : MonoBehaviour
                             && t.position.y < ((Screen.height / 60) * 20))
                         {
                             script.gaz(false);
-                            sayi = 222;
+                            basilanpedal = 222;
                             script.fren(true);
                         }
                     }
@@ -316,7 +316,7 @@ public class uzunyolscript : MonoBehaviour
                                     if (t.position.y < ((Screen.height / 60) * 20))
                                     {
                                         script.gaz(false);
-                                        sayi = 0;
+                                        basilanpedal = 0;
                                         motorsesi.audio.active = false;
                                         continue;
                                     }
@@ -329,7 +329,7 @@ public class uzunyolscript : MonoBehaviour
                                         script.fren(false);
                                         solstop.renderer.enabled = false;
                                         sagstop.renderer.enabled = false;
-                                        sayi = 0;
+                                        basilanpedal = 0;
                                     }
                     }
                 }
@@ -579,12 +579,12 @@ public class uzunyolscript : MonoBehaviour
             {
                 int i;
                 Touch t;
-                double hiz;
-                Vector3 pos;
+                double kamerax;
+                Vector3 angl;
                 double kamerax2;
-                Vector3 pos2;
+                Vector3 angl2;
                 double kamerax3;
-                Vector3 pos3;
+                Vector3 angl3;
                 for (i = 0; i < Input.touchCount; i++)
                 {
                     t = Input.touches[i];
@@ -642,26 +642,26 @@ public class uzunyolscript : MonoBehaviour
                                             // start, relative to the angle saved at Began. A drag
                                             // across the full screen width turns the camera 400
                                             // degrees. Example: width 1920, 480 px right adds 100.
-                                            hiz = kamerailkx + ((t.position.x - kamerailkdokunmax) / Screen.width) * 400;
-                                            pos = kamerakuresi.transform.localEulerAngles;
-                                            pos.y = (float)hiz;
-                                            kamerakuresi.transform.localEulerAngles = pos;
+                                            kamerax = kamerailkx + ((t.position.x - kamerailkdokunmax) / Screen.width) * 400;
+                                            angl = kamerakuresi.transform.localEulerAngles;
+                                            angl.y = (float)kamerax;
+                                            kamerakuresi.transform.localEulerAngles = angl;
                                         } else
                                         {
                                             if (hangikamera == 2)
                                             {
                                                 kamerax2 = kamerailkx2 + ((t.position.x - kamerailkdokunmax) / Screen.width) * 400;
-                                                pos2 = kamerakuresi2.transform.localEulerAngles;
-                                                pos2.y = (float)kamerax2;
-                                                kamerakuresi2.transform.localEulerAngles = pos2;
+                                                angl2 = kamerakuresi2.transform.localEulerAngles;
+                                                angl2.y = (float)kamerax2;
+                                                kamerakuresi2.transform.localEulerAngles = angl2;
                                             } else
                                             {
                                                 if (hangikamera == 3)
                                                 {
                                                     kamerax3 = kamerailkx3 + ((t.position.x - kamerailkdokunmax) / Screen.width) * 400;
-                                                    pos3 = kamerakuresi3.transform.localEulerAngles;
-                                                    pos3.y = (float)kamerax3;
-                                                    kamerakuresi3.transform.localEulerAngles = pos3;
+                                                    angl3 = kamerakuresi3.transform.localEulerAngles;
+                                                    angl3.y = (float)kamerax3;
+                                                    kamerakuresi3.transform.localEulerAngles = angl3;
                                                 }
                                             }
                                         }
