@@ -403,7 +403,7 @@ public class direksiyon : MonoBehaviour
 		
 		// GUI y runs downward, so the pivot is the wheel centre reflected from touch coordinates,
 		// where y runs upward.
-		GUIUtility.RotateAroundPivot((float)direksiyonaci, new Vector2((float)(screenHeight/4),(float)Screen.height-(screenHeight/4+screenHeight/12)));
+		GUIUtility.RotateAroundPivot((float)direksiyonaci, new Vector2(screenHeight/4,Screen.height-(screenHeight/4+screenHeight/12)));
 		GUI.DrawTexture(new Rect(0,screenHeight*5/12,screenHeight/2,screenHeight/2),o,ScaleMode.StretchToFill,true);
 		
 		

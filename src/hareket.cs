@@ -398,12 +398,12 @@ public class hareket : MonoBehaviour
 			// level equals it, so replaying an earlier level never lowers or skips the unlock.
 			// Level names must parse as integers, or int.Parse throws here and in yenibolum.
 			if (PlayerPrefs.HasKey ("kacacik")) {
-				if (PlayerPrefs.GetInt ("kacacik") == int.Parse (Application.loadedLevelName.ToString ())) {
-					PlayerPrefs.SetInt ("kacacik", int.Parse (Application.loadedLevelName.ToString ()) + 1);
+				if (PlayerPrefs.GetInt ("kacacik") == int.Parse (Application.loadedLevelName)) {
+					PlayerPrefs.SetInt ("kacacik", int.Parse (Application.loadedLevelName) + 1);
 					PlayerPrefs.Flush ();
 				}
 			} else {
-				PlayerPrefs.SetInt ("kacacik", int.Parse (Application.loadedLevelName.ToString ()) + 1);
+				PlayerPrefs.SetInt ("kacacik", int.Parse (Application.loadedLevelName) + 1);
 				PlayerPrefs.Flush ();
 			}
 			GUI.DrawTexture (new Rect (genislik / 3, yukseklik / 10 + 50, genislik / 3, yukseklik / 10), nexttexture, ScaleMode.StretchToFill, true, 10f);
@@ -436,7 +436,7 @@ public class hareket : MonoBehaviour
 				// timeScale is reset before loading because it persists across scene loads. Start
 				// also sets it to 1.
 				Time.timeScale = 1;
-				Application.LoadLevel (Application.loadedLevelName.ToString ());
+				Application.LoadLevel (Application.loadedLevelName);
 			}
 			GUI.DrawTexture (new Rect (genislik / 3, yukseklik / 10 * 3 + 50, genislik / 3, yukseklik / 10), menutexture, ScaleMode.StretchToFill, true, 10f);
 			if (GUI.Button (new Rect (genislik / 3, yukseklik / 10 * 3 + 50, genislik / 3, yukseklik / 10), "")) {
@@ -450,7 +450,7 @@ public class hareket : MonoBehaviour
 			GUI.DrawTexture (new Rect (genislik / 3, yukseklik / 10 + 50, genislik / 3, yukseklik / 10), restarttexture, ScaleMode.StretchToFill, true, 10f);
 			if (GUI.Button (new Rect (genislik / 3, yukseklik / 10 + 50, genislik / 3, yukseklik / 10), "")) {
 				Time.timeScale = 1;
-				Application.LoadLevel (Application.loadedLevelName.ToString ());
+				Application.LoadLevel (Application.loadedLevelName);
 			}
 			GUI.DrawTexture (new Rect (genislik / 3, yukseklik / 10 * 3 + 50, genislik / 3, yukseklik / 10), resumetexture, ScaleMode.StretchToFill, true, 10f);
 			if (GUI.Button (new Rect (genislik / 3, yukseklik / 10 * 3 + 50, genislik / 3, yukseklik / 10), "")) {
@@ -478,7 +478,7 @@ public class hareket : MonoBehaviour
 				// The pivot (height/4, height*2/3) in GUI coordinates is the centre of the wheel
 				// texture, which is drawn at y = height*5/12 with size height/2. Rotating around
 				// any other point would make the wheel wobble.
-				GUIUtility.RotateAroundPivot ((float)direksiyonaci, new Vector2 ((float)(Screen.height / 4), (float)(Screen.height - (Screen.height / 4 + Screen.height / 12))));
+				GUIUtility.RotateAroundPivot ((float)direksiyonaci, new Vector2 (Screen.height / 4, Screen.height - (Screen.height / 4 + Screen.height / 12)));
 
 
 				GUI.DrawTexture (new Rect (0, (Screen.height * 5) / 12, Screen.height / 2, Screen.height / 2), direksiyon);

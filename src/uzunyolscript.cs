@@ -361,14 +361,14 @@ public class uzunyolscript : MonoBehaviour
                 {
                     // This runs on every OnGUI call while the level is complete. After the first
                     // write the value no longer matches, so Flush happens only once.
-                    if (PreviewLabs.PlayerPrefs.GetInt("kacacik") == int.Parse(Application.loadedLevelName.ToString()))
+                    if (PreviewLabs.PlayerPrefs.GetInt("kacacik") == int.Parse(Application.loadedLevelName))
                     {
-                        PreviewLabs.PlayerPrefs.SetInt("kacacik", int.Parse(Application.loadedLevelName.ToString()) + 1);
+                        PreviewLabs.PlayerPrefs.SetInt("kacacik", int.Parse(Application.loadedLevelName) + 1);
                         PreviewLabs.PlayerPrefs.Flush();
                     }
                 } else
                 {
-                    PreviewLabs.PlayerPrefs.SetInt("kacacik", int.Parse(Application.loadedLevelName.ToString()) + 1);
+                    PreviewLabs.PlayerPrefs.SetInt("kacacik", int.Parse(Application.loadedLevelName) + 1);
                     PreviewLabs.PlayerPrefs.Flush();
                 }
                 if (GUI.Button(new Rect(width / 3, (height / 10) + 50, width / 3, height / 10), "NEXT"))
@@ -412,7 +412,7 @@ public class uzunyolscript : MonoBehaviour
                             // timeScale is restored before every scene load or resume, so the
                             // pause, which sets it to 0, does not carry into the next scene.
                             Time.timeScale = 1;
-                            Application.LoadLevel(Application.loadedLevelName.ToString());
+                            Application.LoadLevel(Application.loadedLevelName);
                         }
                         if (GUI.Button(new Rect(width / 3, (((height / 10) * 3) + 50), width / 3, height / 10), "MENU"))
                         {
@@ -428,7 +428,7 @@ public class uzunyolscript : MonoBehaviour
                             if (GUI.Button(new Rect(width / 3, (height / 10) + 50, width / 3, height / 10), "RESTART"))
                             {
                                 Time.timeScale = 1;
-                                Application.LoadLevel(Application.loadedLevelName.ToString());
+                                Application.LoadLevel(Application.loadedLevelName);
                             }
                             if (GUI.Button(new Rect(width / 3, (((height / 10) * 3) + 50), width / 3, height / 10), "RESUME"))
                             {
@@ -454,7 +454,7 @@ public class uzunyolscript : MonoBehaviour
                             // top. The wheel is height/2 wide, drawn at y 5/12 height, so its
                             // centre is height/4 across and 2/3 height down. This equals
                             // Screen.height - (height/4 + height/12).
-                            GUIUtility.RotateAroundPivot(((float)(direksiyonaci)), new Vector2((height / 4), Screen.height - ((height / 4) + (height / 12))));
+                            GUIUtility.RotateAroundPivot((float)direksiyonaci, new Vector2((height / 4), Screen.height - ((height / 4) + (height / 12))));
                             // The rotation applied above affects everything drawn after it in this
                             // OnGUI pass. So the wheel must stay the last item drawn.
                             GUI.DrawTexture(new Rect(0, (height * 5) / 12, (height / 2), (height / 2)), this.direksiyon, ScaleMode.StretchToFill, true, 0);
@@ -548,7 +548,7 @@ public class uzunyolscript : MonoBehaviour
         yield return new WaitForSeconds(1);
         // The next scene is named by the current numeric name plus 1. Example: scene "4" loads
         // scene "4". Parsing fails for non-numeric names.
-        Application.LoadLevel((int.Parse(Application.loadedLevelName.ToString()) + 1).ToString());
+        Application.LoadLevel((int.Parse(Application.loadedLevelName) + 1).ToString());
     }
 
     public virtual void kameravedireksiyon()
