@@ -184,8 +184,7 @@ public class direksiyon : MonoBehaviour
 							
 						}
 
-						Quaternion donus;
-						donus= sphere.transform.rotation;
+						Quaternion donus= sphere.transform.rotation;
 						donus.eulerAngles = new Vector3((int)yukseklik,sphere.transform.rotation.eulerAngles.y,sphere.transform.rotation.eulerAngles.z);
 						sphere.transform.rotation= donus;
 						
@@ -398,7 +397,6 @@ public class direksiyon : MonoBehaviour
 	{
 		GUI.skin = MenuSkin;
 		
-		int screenWidth=Screen.width;
 		int screenHeight=Screen.height;
 		
 		// GUI y runs downward, so the pivot is the wheel centre reflected from touch coordinates,

@@ -143,11 +143,9 @@ public class uzunyolscript : MonoBehaviour
             // kameravedireksiyon.
             if (!park1tamam || !park2tamam)
             {
-                int i;
-                Touch t;
-                for (i = 0; i < Input.touchCount; i++)
+                for (int i = 0; i < Input.touchCount; i++)
                 {
-                    t = Input.touches[i];
+                    Touch t = Input.touches[i];
                     if (t.phase == TouchPhase.Began)
                     {
                         // Button regions use touch coordinates, with the origin at the
@@ -577,17 +575,9 @@ public class uzunyolscript : MonoBehaviour
             }
             if (Input.touchCount != 0)
             {
-                int i;
-                Touch t;
-                double kamerax;
-                Vector3 angl;
-                double kamerax2;
-                Vector3 angl2;
-                double kamerax3;
-                Vector3 angl3;
-                for (i = 0; i < Input.touchCount; i++)
+                for (int i = 0; i < Input.touchCount; i++)
                 {
-                    t = Input.touches[i];
+                    Touch t = Input.touches[i];
                     if (t.phase == TouchPhase.Began)
                     {
                         // Camera-drag start accepts a touch only if it is outside every control
@@ -642,24 +632,24 @@ public class uzunyolscript : MonoBehaviour
                                             // start, relative to the angle saved at Began. A drag
                                             // across the full screen width turns the camera 400
                                             // degrees. Example: width 1920, 480 px right adds 100.
-                                            kamerax = kamerailkx + ((t.position.x - kamerailkdokunmax) / Screen.width) * 400;
-                                            angl = kamerakuresi.transform.localEulerAngles;
+                                            double kamerax = kamerailkx + ((t.position.x - kamerailkdokunmax) / Screen.width) * 400;
+                                            Vector3 angl = kamerakuresi.transform.localEulerAngles;
                                             angl.y = (float)kamerax;
                                             kamerakuresi.transform.localEulerAngles = angl;
                                         } else
                                         {
                                             if (hangikamera == 2)
                                             {
-                                                kamerax2 = kamerailkx2 + ((t.position.x - kamerailkdokunmax) / Screen.width) * 400;
-                                                angl2 = kamerakuresi2.transform.localEulerAngles;
+                                                double kamerax2 = kamerailkx2 + ((t.position.x - kamerailkdokunmax) / Screen.width) * 400;
+                                                Vector3 angl2 = kamerakuresi2.transform.localEulerAngles;
                                                 angl2.y = (float)kamerax2;
                                                 kamerakuresi2.transform.localEulerAngles = angl2;
                                             } else
                                             {
                                                 if (hangikamera == 3)
                                                 {
-                                                    kamerax3 = kamerailkx3 + ((t.position.x - kamerailkdokunmax) / Screen.width) * 400;
-                                                    angl3 = kamerakuresi3.transform.localEulerAngles;
+                                                    double kamerax3 = kamerailkx3 + ((t.position.x - kamerailkdokunmax) / Screen.width) * 400;
+                                                    Vector3 angl3 = kamerakuresi3.transform.localEulerAngles;
                                                     angl3.y = (float)kamerax3;
                                                     kamerakuresi3.transform.localEulerAngles = angl3;
                                                 }
