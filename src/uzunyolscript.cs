@@ -173,15 +173,15 @@ public class uzunyolscript : MonoBehaviour
                             frenobject.audio.Play();
                         } else if (t.position.x > Screen.width - ((Screen.height / 120) * 19)
                             && t.position.x < Screen.width - (Screen.height / 30)
-                            && t.position.y > Screen.height - (((Screen.height / 120) * 19))
-                            && t.position.y < Screen.height - ((Screen.height / 30)))
+                            && t.position.y > Screen.height - ((Screen.height / 120) * 19)
+                            && t.position.y < Screen.height - (Screen.height / 30))
                         {
                             pausemi = true;
                             Time.timeScale = 0;
                         } else if (t.position.x > (Screen.height / 120) * 4
                             && t.position.x < (Screen.height / 120) * 19
-                            && t.position.y > Screen.height - (((Screen.height / 120) * 48))
-                            && t.position.y < Screen.height - (((Screen.height / 120) * 33)))
+                            && t.position.y > Screen.height - ((Screen.height / 120) * 48)
+                            && t.position.y < Screen.height - ((Screen.height / 120) * 33))
                         {
                             // Headlights toggle by light range, 0 or 300, instead of enabling or
                             // disabling the light.
@@ -196,13 +196,13 @@ public class uzunyolscript : MonoBehaviour
                             }
                         } else if (t.position.x > (Screen.height / 120) * 23
                             && t.position.x < (Screen.height / 120) * 38
-                            && t.position.y > Screen.height - (((Screen.height / 120) * 48))
-                            && t.position.y < Screen.height - (((Screen.height / 120) * 33)))
+                            && t.position.y > Screen.height - ((Screen.height / 120) * 48)
+                            && t.position.y < Screen.height - ((Screen.height / 120) * 33))
                         {
                             kornaobject.audio.Play();
                         } else if (t.position.x > (Screen.height / 120) * 23
                             && t.position.x < (Screen.height / 120) * 38
-                            && t.position.y > Screen.height - (((Screen.height / 120) * 19))
+                            && t.position.y > Screen.height - ((Screen.height / 120) * 19)
                             && t.position.y < Screen.height - (Screen.height / 30))
                         {
                             // Pressing the active signal again turns it off. Any other press first
@@ -220,7 +220,7 @@ public class uzunyolscript : MonoBehaviour
                             }
                         } else if (t.position.x > (Screen.height / 120) * 4
                             && t.position.x < (Screen.height / 120) * 19
-                            && t.position.y > Screen.height - (((Screen.height / 120) * 19))
+                            && t.position.y > Screen.height - ((Screen.height / 120) * 19)
                             && t.position.y < Screen.height - (Screen.height / 30))
                         {
                             if (hangisinyal == 1)
@@ -235,8 +235,8 @@ public class uzunyolscript : MonoBehaviour
                             }
                         } else if (t.position.x > Screen.width - ((Screen.height / 120) * 38)
                             && t.position.x < Screen.width - ((Screen.height / 120) * 23)
-                            && t.position.y > Screen.height - (((Screen.height / 120) * 19))
-                            && t.position.y < Screen.height - ((Screen.height / 30)))
+                            && t.position.y > Screen.height - ((Screen.height / 120) * 19)
+                            && t.position.y < Screen.height - (Screen.height / 30))
                         {
                             // The cameras cycle in order 1 (ickamera), 2 (diskamera), 3
                             // (ustkamera), 0 (tepekamera). Exactly one is enabled after each tap.
@@ -376,7 +376,7 @@ public class uzunyolscript : MonoBehaviour
                     loadingmi = true;
                     StartCoroutine(yenibolum());
                 }
-                if (GUI.Button(new Rect(width / 3, (((height / 10) * 3) + 50), width / 3, height / 10), yildiz))
+                if (GUI.Button(new Rect(width / 3, ((height / 10) * 3) + 50, width / 3, height / 10), yildiz))
                 {
                     Application.OpenURL("market://details?id=com.example.busroads");
                 }
@@ -389,7 +389,7 @@ public class uzunyolscript : MonoBehaviour
                     {
                         Application.OpenURL("market://details?id=com.example.busroads");
                     }
-                    if (GUI.Button(new Rect(width / 3, (((height / 10) * 3) + 50), width / 3, height / 10), "EXIT"))
+                    if (GUI.Button(new Rect(width / 3, ((height / 10) * 3) + 50, width / 3, height / 10), "EXIT"))
                     {
                         // Exit disposes the process thread objects and then kills the process,
                         // instead of calling Application.Quit.
@@ -412,7 +412,7 @@ public class uzunyolscript : MonoBehaviour
                             Time.timeScale = 1;
                             Application.LoadLevel(Application.loadedLevelName);
                         }
-                        if (GUI.Button(new Rect(width / 3, (((height / 10) * 3) + 50), width / 3, height / 10), "MENU"))
+                        if (GUI.Button(new Rect(width / 3, ((height / 10) * 3) + 50, width / 3, height / 10), "MENU"))
                         {
                             Time.timeScale = 1;
                             Application.LoadLevel("Menu");
@@ -428,12 +428,12 @@ public class uzunyolscript : MonoBehaviour
                                 Time.timeScale = 1;
                                 Application.LoadLevel(Application.loadedLevelName);
                             }
-                            if (GUI.Button(new Rect(width / 3, (((height / 10) * 3) + 50), width / 3, height / 10), "RESUME"))
+                            if (GUI.Button(new Rect(width / 3, ((height / 10) * 3) + 50, width / 3, height / 10), "RESUME"))
                             {
                                 pausemi = false;
                                 Time.timeScale = 1;
                             }
-                            if (GUI.Button(new Rect(width / 3, (((height / 10) * 5) + 50), width / 3, height / 10), "MENU"))
+                            if (GUI.Button(new Rect(width / 3, ((height / 10) * 5) + 50, width / 3, height / 10), "MENU"))
                             {
                                 Time.timeScale = 1;
                                 Application.LoadLevel("Menu");
