@@ -545,7 +545,7 @@ public class uzunyolscript : MonoBehaviour
     {
         yield return new WaitForSeconds(1);
         // The next scene is named by the current numeric name plus 1. Example: scene "4" loads
-        // scene "4". Parsing fails for non-numeric names.
+        // scene "5". Parsing fails for non-numeric names.
         Application.LoadLevel((int.Parse(Application.loadedLevelName) + 1).ToString());
     }
 
